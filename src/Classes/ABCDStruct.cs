@@ -1,0 +1,10 @@
+namespace TimeClockOBMENOWebExtensions.Classes
+{
+    struct ABCDStruct
+    {
+        public uint A;
+        public uint B;
+        public uint C;
+        public uint D;
+    };
+}
