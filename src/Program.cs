@@ -24,7 +24,7 @@ namespace TimeClockOBMENOWebExtensions
             if (mutex.WaitOne(TimeSpan.Zero, true))
             {
                 Application.EnableVisualStyles();
-                if (CommandLine.Parser.Default.ParseArguments(args, commandLineOptions))
+                if (CommandLine.Parser.Default.ParseArguments(() => commandLineOptions, args).Tag == CommandLine.ParserResultType.Parsed)
                 {
                     wes.mapCommandLineOptions(commandLineOptions);
                     Application.SetCompatibleTextRenderingDefault(false);

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace TimeClockOBMENOWebExtensions
+{
+    class frmMain : Form
+    {
+        public frmMain()
+        {
+            Text = "TimeClockOBMENOWebExtensions";
+        }
+    }
+}
