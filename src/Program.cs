@@ -54,8 +54,7 @@ namespace TimeClockOBMENOWebExtensions
                 wes.writeLog("Closing TimeClockOBMENOWebExtensions");
                 foreach (KeyValuePair<String, Thread> th in wes.UploaderThreads)
                 {
-                    Thread T = th.Value;
-                    T.Join();
+                    th.Value.Join();
                     wes.writeLog("Waiting for " + th.Key + " uploader thread to finish");
                 }
                 wes.writeLog("Closed TimeClockOBMENOWebExtensions");
